@@ -6,7 +6,6 @@ namespace RemoDeEiKana {
     using System.Runtime.CompilerServices;
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
-    using Microsoft.Win32;
     using System.Runtime.InteropServices;
 
     [DesignerGenerated()]

@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Microsoft.Win32;
