@@ -124,12 +124,12 @@ namespace RemoDeEiKana {
             [MethodImpl(MethodImplOptions.Synchronized)]
             set {
                 EventHandler value__ = new EventHandler(SolutionButton_Click);
-                if ((_SolutionButton != null)) {
+                if (_SolutionButton != null) {
                     _SolutionButton.Click -= value__;
                 }
 
                 _SolutionButton = value;
-                if ((_SolutionButton != null)) {
+                if (_SolutionButton != null) {
                     _SolutionButton.Click += value__;
                 }
             }
@@ -143,12 +143,12 @@ namespace RemoDeEiKana {
             [MethodImpl(MethodImplOptions.Synchronized)]
             set {
                 EventHandler value__ = new EventHandler(RestoreButton_Click);
-                if ((_RestoreButton != null)) {
+                if (_RestoreButton != null) {
                     _RestoreButton.Click -= value__;
                 }
 
                 _RestoreButton = value;
-                if ((_RestoreButton != null)) {
+                if (_RestoreButton != null) {
                     _RestoreButton.Click += value__;
                 }
             }

@@ -17,7 +17,7 @@ namespace RemoDeEiKana
         private void SolutionButton_Click(object sender, EventArgs e)
         {
             string currentLayoutFile = this.GetLayoutFile();
-            if ((currentLayoutFile == null))
+            if (currentLayoutFile == null)
             {
                 Interaction.MsgBox("申し訳ございません。本アプリでは、この PC の問題を解決できません。", MsgBoxStyle.Exclamation, this.Text);
                 return;
@@ -25,7 +25,7 @@ namespace RemoDeEiKana
 
             // A null backup means this app has not switched the layout yet, or the restore already
             // removed it.
-            if ((this.GetBackupValue() == null))
+            if (this.GetBackupValue() == null)
             {
                 if (this.SetBackupValue(currentLayoutFile) == false)
                 {
@@ -54,7 +54,7 @@ namespace RemoDeEiKana
         private void RestoreButton_Click(object sender, EventArgs e)
         {
             string initialLayoutFile = this.GetBackupValue();
-            if ((initialLayoutFile == null))
+            if (initialLayoutFile == null)
             {
                 Interaction.MsgBox("本アプリでの問題解決が未実施のようです。", MsgBoxStyle.Exclamation, this.Text);
                 return;
