@@ -82,7 +82,6 @@ namespace RemoDeEiKana
         private string GetLayoutFile()
         {
             const string Key = @"SYSTEM\CurrentControlSet\Control\Keyboard Layouts\00000411";
-            string value;
 
             // Opened read-only, so reading can work without write access; a missing key returns
             // null, which the caller treats as unsupported.
@@ -95,10 +94,8 @@ namespace RemoDeEiKana
 
                 // A missing value becomes null, not an empty string, so both callers treat it as
                 // absent.
-                value = Conversions.ToString(registry.GetValue("Layout File", null));
+                return Conversions.ToString(registry.GetValue("Layout File", null));
             }
-
-            return value;
         }
 
         private bool SetLayoutFile(string value)
@@ -131,7 +128,6 @@ namespace RemoDeEiKana
         private string GetBackupValue()
         {
             const string Key = @"SOFTWARE\Cyrilor\RemoDeEiKana";
-            string value;
 
             using (RegistryKey registry = Registry.LocalMachine.OpenSubKey(Key, false))
             {
@@ -140,10 +136,8 @@ namespace RemoDeEiKana
                     return null;
                 }
 
-                value = Conversions.ToString(registry.GetValue("Original Value", null));
+                return Conversions.ToString(registry.GetValue("Original Value", null));
             }
-
-            return value;
         }
 
         private bool SetBackupValue(string value)
