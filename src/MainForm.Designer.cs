@@ -123,14 +123,14 @@ namespace RemoDeEiKana {
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             set {
-                EventHandler value__ = new EventHandler(SolutionButton_Click);
+                EventHandler handler = new EventHandler(SolutionButton_Click);
                 if (_SolutionButton != null) {
-                    _SolutionButton.Click -= value__;
+                    _SolutionButton.Click -= handler;
                 }
 
                 _SolutionButton = value;
                 if (_SolutionButton != null) {
-                    _SolutionButton.Click += value__;
+                    _SolutionButton.Click += handler;
                 }
             }
         }
@@ -142,14 +142,14 @@ namespace RemoDeEiKana {
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             set {
-                EventHandler value__ = new EventHandler(RestoreButton_Click);
+                EventHandler handler = new EventHandler(RestoreButton_Click);
                 if (_RestoreButton != null) {
-                    _RestoreButton.Click -= value__;
+                    _RestoreButton.Click -= handler;
                 }
 
                 _RestoreButton = value;
                 if (_RestoreButton != null) {
-                    _RestoreButton.Click += value__;
+                    _RestoreButton.Click += handler;
                 }
             }
         }
