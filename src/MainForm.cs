@@ -198,12 +198,12 @@ namespace RemoDeEiKana
         {
             // Flags the logoff as application-initiated with no specific minor reason; the reason
             // is recorded by Windows, not shown to the user.
-            uint options = SHTDN_REASON_MAJOR_APPLICATION | SHTDN_REASON_MINOR_OTHER;
+            uint reason = SHTDN_REASON_MAJOR_APPLICATION | SHTDN_REASON_MINOR_OTHER;
 
-            if (ExitWindowsEx(EWX_LOGOFF, options) == false)
+            if (ExitWindowsEx(EWX_LOGOFF, reason) == false)
             {
-                int hr = Marshal.GetLastWin32Error();
-                MessageBox.Show("ログアウトに失敗しました。\r\nエラーコード: " + hr, "リモデ英かな");
+                int errorCode = Marshal.GetLastWin32Error();
+                MessageBox.Show("ログアウトに失敗しました。\r\nエラーコード: " + errorCode, "リモデ英かな");
             }
         }
     }
